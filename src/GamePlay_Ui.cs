@@ -101,6 +101,7 @@ public class GamePlay_Ui : MonoBehaviour
 		if (PlayerPrefs.GetInt("LevelSelected") > 5)
 		{
 			PlayerPrefs.SetInt("LevelSelected", 5);
+			Time.timeScale = 1;
 
 			SceneManager.LoadScene("MainMenu");
 		}
@@ -123,6 +124,7 @@ public class GamePlay_Ui : MonoBehaviour
 		if (PlayerPrefs.GetInt("LevelSelected2") > 5)
 		{
 			PlayerPrefs.SetInt("LevelSelected2", 5);
+			Time.timeScale = 1;
 
 			SceneManager.LoadScene("MainMenu");
 		}
@@ -136,6 +138,7 @@ public class GamePlay_Ui : MonoBehaviour
     public void HomePressed()
     {
         loadingImage.gameObject.SetActive(true);
+        Time.timeScale = 1;
         SceneManager.LoadScene("MainMenu");
 
 

@@ -8,9 +8,9 @@ public class LevelSelection : MonoBehaviour
     void Start()
     {
         PluginManager.instance.ShowThisSceneAds(SceneName.Level);
-        // Enables Level_1 up to Level_N, where N is LevelInfo. Each button must be active and
+        // Enables Level_1 up to Level_N, where N is LevelInfo (at most 5). Each button must be active and
         // named exactly this way, because GameObject.Find skips inactive objects.
-        for (int i = 1; i <= PlayerPrefs.GetInt("LevelInfo"); i++)
+        for (int i = 1; i <= PlayerPrefs.GetInt("LevelInfo") && i <= 5; i++)
         {
             GameObject.Find("Level_" + i).GetComponent<Button>().interactable = true;
         }

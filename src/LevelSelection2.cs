@@ -8,9 +8,9 @@ public class LevelSelection2 : MonoBehaviour
     void Start()
     {
         PluginManager.instance.ShowThisSceneAds(SceneName.Level);
-        // Enables Level_1 up to the LevelInfo2 value. The buttons must be active and named
+        // Enables Level_1 up to the LevelInfo2 value (at most 5). The buttons must be active and named
         // exactly, because Find skips inactive objects.
-        for (int i = 1; i <= PlayerPrefs.GetInt("LevelInfo2"); i++)
+        for (int i = 1; i <= PlayerPrefs.GetInt("LevelInfo2") && i <= 5; i++)
         {
             GameObject.Find("Level_" + i).GetComponent<Button>().interactable = true;
         }

@@ -55,7 +55,7 @@ public class TimeManager : MonoBehaviour
 
 
         // Pads a single digit. 7.4 seconds with Minute 0 shows "00 : 07".
-        if (Seconds < 10)
+        if (Seconds < 9.5f)
         {
             gp_ui.TimerText.text = 0 + Minute.ToString() + " : 0" + Seconds.ToString("F0");
         }

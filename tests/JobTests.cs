@@ -225,8 +225,10 @@ public class JobTests : SceneTest
         Find<GamePlay_Ui>().NextPressed();
         Assert.Equal("scene_3", Active());
         Load("scene_3");
+        Find<GamePlay_Ui>().PausePressed();
         Find<GamePlay_Ui>().HomePressed();
         Assert.Equal("MainMenu", Active());
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

@@ -43,11 +43,13 @@ public class RuleTests : SceneTest
         Find<GamePlay_Ui>().NextPressed();
         Assert.Equal("MainMenu", Active());
         Assert.Equal(5, PlayerPrefs.GetInt("LevelSelected"));
+        Assert.Equal(1, Time.timeScale);
         PlayerPrefs.SetInt("LevelSelected2", 5);
         Load("WaterScene_5");
         Find<GamePlay_Ui>().NextPressedForTimer();
         Assert.Equal("MainMenu", Active());
         Assert.Equal(5, PlayerPrefs.GetInt("LevelSelected2"));
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
