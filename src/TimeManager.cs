@@ -4,7 +4,7 @@ public class TimeManager : MonoBehaviour
 {
     public int Minute;
     public float Seconds = 59f;
-    public bool a;
+    public bool TimerStopped;
     public bool TimerBool;
     GamePlay_Ui gp_ui;
     // Use this for initialization
@@ -20,7 +20,7 @@ public class TimeManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (!a && TimerBool)
+        if (!TimerStopped && TimerBool)
         {
             GameTimer();
         }
@@ -45,10 +45,10 @@ public class TimeManager : MonoBehaviour
             Seconds = 59;
         }
 
-        else if (Seconds < 0 && Minute == 0 && !a)
+        else if (Seconds < 0 && Minute == 0 && !TimerStopped)
         {
             // Set before LevelFail, so the timer stops and the failure fires only once.
-            a = true;
+            TimerStopped = true;
             gp_ui.LevelFail();
         }
 

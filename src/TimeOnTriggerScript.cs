@@ -18,13 +18,13 @@ public class TimeOnTriggerScript : MonoBehaviour {
 
     void OnTriggerEnter(Collider col)
     {
-        // Finishing counts only while time remains. Setting a stops the timer, so the time running
-        // out can no longer fail the level.
+        // Finishing counts only while time remains. Setting TimerStopped stops the timer, so the time
+        // running out can no longer fail the level.
         if (col.gameObject.tag == "Player" && col.gameObject.GetComponent<HorseEmptyScript>() != null &&
             gameObject.tag == "FinisherCube" && tm.Minute >= 0 && tm.Seconds > 0)
         {
 
-            tm.a = true;
+            tm.TimerStopped = true;
 
             gp_ui.LevelCompleteTimer();
 
