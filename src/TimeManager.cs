@@ -35,7 +35,7 @@ public class TimeManager : MonoBehaviour
 
         // When seconds run out but minutes are left, a minute is borrowed. For example, 1:00 rolls
         // to 0:59.
-        if (Seconds <= 0 & Minute > 0)
+        if (Seconds <= 0 && Minute > 0)
         {
             Minute -= 1;
             Seconds = 59;
